@@ -17,7 +17,7 @@ namespace tormelor.Controllers
 
             // HDR=YES makes the first row of each sheet the column names, so item rows start below
             // it.
-            Econ = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=C:\\Projeler\\Chip_TFS\\Old\\tormelor\\tormelor\\FiyatListesi.xlsx; Extended Properties='Excel 12.0 xml;HDR=YES;'");
+            Econ = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Server.MapPath("~/FiyatListesi.xlsx") + "; Extended Properties='Excel 12.0 xml;HDR=YES;'");
             Econ.Open();
 
             try

@@ -1,0 +1,1 @@
+<%@ Application Inherits="tormelor.MvcApplication" Language="C#" %>
