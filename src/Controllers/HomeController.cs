@@ -56,10 +56,9 @@ namespace tormelor.Controllers
                 model.SogukIcecekler = SogukIcecekList;
                 model.DigerUrunler = DigerUrunlerList;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // A failed read is absorbed so the page still renders without the lists.
-                var ss = ex.Message;
             }
             Econ.Close();
 
